@@ -22,6 +22,15 @@ namespace DBASecurityAssistant
     }
 
     [LicenseProvider(typeof(AppLicenseProvider))]
+    public partial class frmMain : Form
+    {
+        public frmMain()
+        {
+            InitializeComponent();
+        }
+    }
+
+    [LicenseProvider(typeof(AppLicenseProvider))]
     static class Program
     {
         static Program()

@@ -1,5 +1,11 @@
 using System;
 using System.Collections;
+using System.Configuration;
+using System.Data.SqlClient;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Windows.Forms;
 
 namespace DBASecurityAssistant
 {
@@ -8,14 +14,88 @@ namespace DBASecurityAssistant
     /// </summary>
     class SQL
     {
+        /// <summary>
+        /// Returns the name that clients connect to: serverName for the default instance, else
+        /// serverName\instanceName.
+        /// </summary>
+        public static string getInstanceFullName(string serverName, string instanceName)
+        {
+            if (string.IsNullOrEmpty(instanceName) || instanceName.ToUpper() == "MSSQLSERVER")
+            {
+                return serverName;
+            }
+            return serverName + "\\" + instanceName;
+        }
+
+        /// <summary>
+        /// Opens a connection to the instance with the ConnectionOptions of the program's
+        /// configuration.
+        /// </summary>
+        private static SqlConnection openConnection(string instanceFullName)
+        {
+            SqlConnectionStringBuilder builder = new SqlConnectionStringBuilder(ConfigurationManager.AppSettings["ConnectionOptions"]);
+            builder.DataSource = instanceFullName;
+            SqlConnection connection = new SqlConnection(builder.ConnectionString);
+            connection.Open();
+            return connection;
+        }
+
+        private static object executeScalar(string instanceFullName, string query)
+        {
+            using (SqlConnection connection = openConnection(instanceFullName))
+            using (SqlCommand command = new SqlCommand(query, connection))
+            {
+                return command.ExecuteScalar();
+            }
+        }
+
+        /// <summary>
+        /// Asks serverName's SQL Server Browser for its instances and returns its answer split at
+        /// each ';'; empty when no answer comes within two seconds.
+        /// </summary>
+        private static string[] browseInstances(string serverName)
+        {
+            using (UdpClient client = new UdpClient())
+            {
+                client.Client.ReceiveTimeout = 2000;
+                try
+                {
+                    client.Connect(serverName, 1434);
+                    client.Send(new byte[] { 0x03 }, 1);
+                    IPEndPoint browser = null;
+                    byte[] answer = client.Receive(ref browser);
+                    return Encoding.ASCII.GetString(answer, 3, answer.Length - 3).Split(';');
+                }
+                catch (SocketException)
+                {
+                    return new string[0];
+                }
+            }
+        }
+
         public static bool TestConnection(string serverName, string instanceName)
         {
-            return true;
+            try
+            {
+                openConnection(getInstanceFullName(serverName, instanceName)).Close();
+                return true;
+            }
+            catch (SqlException)
+            {
+                return false;
+            }
         }
 
         public static bool TestSysAdminAccess(string serverName, string instanceName)
         {
-            return true;
+            try
+            {
+                return Convert.ToInt32(executeScalar(getInstanceFullName(serverName, instanceName), "SELECT IS_SRVROLEMEMBER('sysadmin')")) == 1;
+            }
+            catch (SqlException)
+            {
+                return false;
+            }
         }
 
         /// <summary>
@@ -23,22 +103,49 @@ namespace DBASecurityAssistant
         /// </summary>
         public static bool GetSQLInstances(string serverName, string instanceName, bool flgSilence)
         {
-            return true;
+            string wantedInstance = string.IsNullOrEmpty(instanceName) ? "MSSQLSERVER" : instanceName;
+            string[] answer = browseInstances(serverName);
+            for (int i = 0; i + 1 < answer.Length; i++)
+            {
+                if (answer[i] == "InstanceName" && string.Equals(answer[i + 1], wantedInstance, StringComparison.OrdinalIgnoreCase))
+                {
+                    return true;
+                }
+            }
+            if (!flgSilence)
+            {
+                MessageBox.Show("The instance " + wantedInstance + " was not found on " + serverName + ".");
+            }
+            return false;
         }
 
         public static bool IsSQLInstalled(string serverName)
         {
-            return true;
+            return Array.IndexOf(browseInstances(serverName), "InstanceName") >= 0;
         }
 
         public static string GetSQLInstanceType(string instanceName)
         {
-            return null;
+            try
+            {
+                return (string)executeScalar(instanceName, "SELECT SERVERPROPERTY('Edition')");
+            }
+            catch (SqlException)
+            {
+                return null;
+            }
         }
 
         public static string GetSQLServerAgentServiceStatus(string instanceName)
         {
-            return null;
+            try
+            {
+                return (string)executeScalar(instanceName, "SELECT status_desc FROM sys.dm_server_services WHERE servicename LIKE 'SQL Server Agent%'");
+            }
+            catch (SqlException)
+            {
+                return null;
+            }
         }
 
         /// <summary>

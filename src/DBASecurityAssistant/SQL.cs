@@ -2,10 +2,14 @@ using System;
 using System.Collections;
 using System.Configuration;
 using System.Data.SqlClient;
+using System.Globalization;
+using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Windows.Forms;
+using System.Xml.Serialization;
+using AppConfiguration;
 
 namespace DBASecurityAssistant
 {
@@ -14,6 +18,24 @@ namespace DBASecurityAssistant
     /// </summary>
     class SQL
     {
+        /// <summary>
+        /// Each check: its name, its query, the value that is a risk, the recommendation and the
+        /// remediation script.
+        /// </summary>
+        private static readonly string[][] securityCheckDefinitions =
+        {
+            new string[] { "xp_cmdshell", "SELECT CAST(value_in_use AS int) FROM sys.configurations WHERE name = 'xp_cmdshell'", "1",
+                "Disable xp_cmdshell.", "EXEC sp_configure 'xp_cmdshell', 0; RECONFIGURE;" },
+            new string[] { "Default trace", "SELECT CAST(value_in_use AS int) FROM sys.configurations WHERE name = 'default trace enabled'", "0",
+                "Enable the default trace.", "EXEC sp_configure 'default trace enabled', 1; RECONFIGURE;" },
+            new string[] { "Authentication mode", "SELECT CAST(SERVERPROPERTY('IsIntegratedSecurityOnly') AS int)", "0",
+                "Use Windows Authentication mode.", null },
+            new string[] { "sa login", "SELECT CAST(is_disabled AS int) FROM sys.server_principals WHERE name = 'sa'", "0",
+                "Disable the sa login.", "ALTER LOGIN [sa] DISABLE;" }
+        };
+
+        private const string reportFileDateFormat = "yyyyMMddHHmmssfffffff";
+
         /// <summary>
         /// Returns the name that clients connect to: serverName for the default instance, else
         /// serverName\instanceName.
@@ -154,27 +176,101 @@ namespace DBASecurityAssistant
         /// </summary>
         public static bool SaveObjectToFile(string filePath, Type objectType, object value)
         {
-            return true;
+            try
+            {
+                using (StreamWriter writer = new StreamWriter(filePath))
+                {
+                    new XmlSerializer(objectType).Serialize(writer, value);
+                }
+                return true;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
         }
 
         public static object LoadObjectFromFile(string filePath, Type objectType)
         {
-            return null;
+            try
+            {
+                using (StreamReader reader = new StreamReader(filePath))
+                {
+                    return new XmlSerializer(objectType).Deserialize(reader);
+                }
+            }
+            catch (Exception)
+            {
+                return null;
+            }
         }
 
         public static ArrayList GetInstancesSecurityRisks()
         {
-            return null;
+            ArrayList instances = new ArrayList();
+            string instanceName = GlobalSettings.GetLastConnectedInstance();
+            if (instanceName == null)
+            {
+                return instances;
+            }
+            InstanceObject instance = new InstanceObject();
+            instance.instanceName = instanceName;
+            instance.securityChecks = new CheckItem[securityCheckDefinitions.Length];
+            for (int i = 0; i < securityCheckDefinitions.Length; i++)
+            {
+                string[] definition = securityCheckDefinitions[i];
+                CheckItem item = new CheckItem();
+                item.instanceName = instanceName;
+                item.checkName = definition[0];
+                try
+                {
+                    item.checkResult = Convert.ToString(executeScalar(instanceName, definition[1]));
+                    item.enabled = true;
+                }
+                catch (SqlException e)
+                {
+                    item.checkResult = e.Message;
+                }
+                item.securityRisk = item.enabled && item.checkResult == definition[2];
+                if (item.securityRisk)
+                {
+                    item.hasRecommendation = true;
+                    item.recommendationText = definition[3];
+                    item.remediationScript = definition[4];
+                    instance.hasSecurityRisks = true;
+                }
+                instance.securityChecks[i] = item;
+            }
+            instances.Add(instance);
+            return instances;
+        }
+
+        private static string getReportFilePath(DateTime dtmReport)
+        {
+            return FileServices.getFileFullPath("Report_" + dtmReport.ToString(reportFileDateFormat, CultureInfo.InvariantCulture) + ".xml");
         }
 
         public static bool generateReport()
         {
-            return true;
+            Report report = new Report();
+            report.reportDate = DateTime.Now;
+            report.instances = (InstanceObject[])GetInstancesSecurityRisks().ToArray(typeof(InstanceObject));
+            return SaveObjectToFile(getReportFilePath(report.reportDate), typeof(Report), report);
         }
 
         public static ArrayList fetchReportHistory(DateTime dtmFrom, DateTime dtmTo)
         {
-            return null;
+            ArrayList reportDates = new ArrayList();
+            foreach (string filePath in Directory.GetFiles(FileServices.getFileFullPath(""), "Report_*.xml"))
+            {
+                DateTime dtmReport = DateTime.ParseExact(Path.GetFileNameWithoutExtension(filePath).Substring(7), reportFileDateFormat, CultureInfo.InvariantCulture);
+                if (dtmReport >= dtmFrom && dtmReport <= dtmTo)
+                {
+                    reportDates.Add(dtmReport);
+                }
+            }
+            reportDates.Sort();
+            return reportDates;
         }
 
         /// <summary>
@@ -183,12 +279,29 @@ namespace DBASecurityAssistant
         /// </summary>
         public static string fetchPartialReport(DateTime dtmFetchReportByThisID)
         {
-            return null;
+            Report report = fetchFullReport(dtmFetchReportByThisID);
+            if (report == null)
+            {
+                return null;
+            }
+            StringBuilder text = new StringBuilder("Report of " + report.reportDate + Environment.NewLine);
+            foreach (InstanceObject instance in report.instances)
+            {
+                text.AppendLine(instance.instanceName);
+                foreach (CheckItem item in instance.securityChecks)
+                {
+                    if (item.securityRisk)
+                    {
+                        text.AppendLine("    " + item.checkName + ": " + item.checkResult);
+                    }
+                }
+            }
+            return text.ToString();
         }
 
         public static Report fetchFullReport(DateTime dtmFetchReportByThisID)
         {
-            return null;
+            return (Report)LoadObjectFromFile(getReportFilePath(dtmFetchReportByThisID), typeof(Report));
         }
     }
 }

@@ -10,6 +10,5 @@ dotnet build tests/DBASecurityAssistant.Tests -c Release
 python3 stubs/sqlserver.py &
 trap 'kill $!' EXIT
 sleep 1
-export MONO_IOMAP=all
 xvfb-run -a mono "${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \
     tests/DBASecurityAssistant.Tests/bin/Release/net48/DBASecurityAssistant.Tests.dll

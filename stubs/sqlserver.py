@@ -80,11 +80,13 @@ def batch(data):
     for row in rows:
         result += b'\xD1'
         for value, is_int in zip(row, ints):
-            if is_int:
-                result += b'\x00' if value is None else struct.pack('<Bi', 4, value)
+            if value is None:
+                result += b'\x00' if is_int else b'\xFF\xFF'
+            elif is_int:
+                result += struct.pack('<Bi', 4, value)
             else:
-                text = b'' if value is None else str(value).encode('utf-16-le')
-                result += b'\xFF\xFF' if value is None else struct.pack('<H', len(text)) + text
+                text = str(value).encode('utf-16-le')
+                result += struct.pack('<H', len(text)) + text
     return result + done(0x10, len(rows), 0xC1)
 
 

@@ -172,9 +172,9 @@ namespace AppConfiguration
             return lastConnectedInstance;
         }
 
-        public static void SetLastConnectedInstance(string e)
+        public static void SetLastConnectedInstance(string value)
         {
-            lastConnectedInstance = e;
+            lastConnectedInstance = value;
         }
 
         public static string GetTextValue2()
@@ -182,9 +182,9 @@ namespace AppConfiguration
             return textValue2;
         }
 
-        public static void SetTextValue2(string e)
+        public static void SetTextValue2(string value)
         {
-            textValue2 = e;
+            textValue2 = value;
         }
 
         public static string GetTextValue3()
@@ -192,9 +192,9 @@ namespace AppConfiguration
             return textValue3;
         }
 
-        public static void SetTextValue3(string e)
+        public static void SetTextValue3(string value)
         {
-            textValue3 = e;
+            textValue3 = value;
         }
 
         public static string GetTextValue1()
@@ -202,9 +202,9 @@ namespace AppConfiguration
             return textValue1;
         }
 
-        public static void SetTextValue1(string e)
+        public static void SetTextValue1(string value)
         {
-            textValue1 = e;
+            textValue1 = value;
         }
 
         public static bool GetFlagValue1()
@@ -212,9 +212,9 @@ namespace AppConfiguration
             return flagValue1;
         }
 
-        public static void SetFlagValue1(bool e)
+        public static void SetFlagValue1(bool value)
         {
-            flagValue1 = e;
+            flagValue1 = value;
         }
 
         public static bool GetFlagValue2()
@@ -222,9 +222,9 @@ namespace AppConfiguration
             return flagValue2;
         }
 
-        public static void SetFlagValue2(bool e)
+        public static void SetFlagValue2(bool value)
         {
-            flagValue2 = e;
+            flagValue2 = value;
         }
 
         public static bool GetFlagValue3()
@@ -232,9 +232,9 @@ namespace AppConfiguration
             return flagValue3;
         }
 
-        public static void SetFlagValue3(bool e)
+        public static void SetFlagValue3(bool value)
         {
-            flagValue3 = e;
+            flagValue3 = value;
         }
 
         public static string GetTextValue4()
@@ -242,9 +242,9 @@ namespace AppConfiguration
             return textValue4;
         }
 
-        public static void SetTextValue4(string e)
+        public static void SetTextValue4(string value)
         {
-            textValue4 = e;
+            textValue4 = value;
         }
 
         public static string GetTextValue5()
@@ -252,9 +252,9 @@ namespace AppConfiguration
             return textValue5;
         }
 
-        public static void SetTextValue5(string e)
+        public static void SetTextValue5(string value)
         {
-            textValue5 = e;
+            textValue5 = value;
         }
 
         public static string GetTextValue6()
@@ -262,9 +262,9 @@ namespace AppConfiguration
             return textValue6;
         }
 
-        public static void SetTextValue6(string e)
+        public static void SetTextValue6(string value)
         {
-            textValue6 = e;
+            textValue6 = value;
         }
 
         public static string GetTextValue7()
@@ -272,9 +272,9 @@ namespace AppConfiguration
             return textValue7;
         }
 
-        public static void SetTextValue7(string e)
+        public static void SetTextValue7(string value)
         {
-            textValue7 = e;
+            textValue7 = value;
         }
 
         public static bool GetFlagValue14()
@@ -282,9 +282,9 @@ namespace AppConfiguration
             return flagValue14;
         }
 
-        public static void SetFlagValue14(bool e)
+        public static void SetFlagValue14(bool value)
         {
-            flagValue14 = e;
+            flagValue14 = value;
         }
 
         public static bool GetFlagValue4()
@@ -292,9 +292,9 @@ namespace AppConfiguration
             return flagValue4;
         }
 
-        public static void SetFlagValue4(bool e)
+        public static void SetFlagValue4(bool value)
         {
-            flagValue4 = e;
+            flagValue4 = value;
         }
 
         public static bool GetFlagValue5()
@@ -302,9 +302,9 @@ namespace AppConfiguration
             return flagValue5;
         }
 
-        public static void SetFlagValue5(bool e)
+        public static void SetFlagValue5(bool value)
         {
-            flagValue5 = e;
+            flagValue5 = value;
         }
 
         public static bool GetFlagValue6()
@@ -312,9 +312,9 @@ namespace AppConfiguration
             return flagValue6;
         }
 
-        public static void SetFlagValue6(bool e)
+        public static void SetFlagValue6(bool value)
         {
-            flagValue6 = e;
+            flagValue6 = value;
         }
 
         public static bool GetFlagValue7()
@@ -322,9 +322,9 @@ namespace AppConfiguration
             return flagValue7;
         }
 
-        public static void SetFlagValue7(bool e)
+        public static void SetFlagValue7(bool value)
         {
-            flagValue7 = e;
+            flagValue7 = value;
         }
 
         public static bool GetFlagValue8()
@@ -332,9 +332,9 @@ namespace AppConfiguration
             return flagValue8;
         }
 
-        public static void SetFlagValue8(bool e)
+        public static void SetFlagValue8(bool value)
         {
-            flagValue8 = e;
+            flagValue8 = value;
         }
 
         public static bool GetFlagValue9()
@@ -342,9 +342,9 @@ namespace AppConfiguration
             return flagValue9;
         }
 
-        public static void SetFlagValue9(bool e)
+        public static void SetFlagValue9(bool value)
         {
-            flagValue9 = e;
+            flagValue9 = value;
         }
 
         public static bool GetFlagValue10()
@@ -352,9 +352,9 @@ namespace AppConfiguration
             return flagValue10;
         }
 
-        public static void SetFlagValue10(bool e)
+        public static void SetFlagValue10(bool value)
         {
-            flagValue10 = e;
+            flagValue10 = value;
         }
 
         public static bool GetFlagValue11()
@@ -362,9 +362,9 @@ namespace AppConfiguration
             return flagValue11;
         }
 
-        public static void SetFlagValue11(bool e)
+        public static void SetFlagValue11(bool value)
         {
-            flagValue11 = e;
+            flagValue11 = value;
         }
 
         public static bool GetFlagValue12()
@@ -372,9 +372,9 @@ namespace AppConfiguration
             return flagValue12;
         }
 
-        public static void SetFlagValue12(bool e)
+        public static void SetFlagValue12(bool value)
         {
-            flagValue12 = e;
+            flagValue12 = value;
         }
 
         public static bool GetFlagValue13()
@@ -382,9 +382,9 @@ namespace AppConfiguration
             return flagValue13;
         }
 
-        public static void SetFlagValue13(bool e)
+        public static void SetFlagValue13(bool value)
         {
-            flagValue13 = e;
+            flagValue13 = value;
         }
 
         public static bool GetFlagValue15()
@@ -392,9 +392,9 @@ namespace AppConfiguration
             return flagValue15;
         }
 
-        public static void SetFlagValue15(bool e)
+        public static void SetFlagValue15(bool value)
         {
-            flagValue15 = e;
+            flagValue15 = value;
         }
 
         public static bool GetFlagValue16()
@@ -402,9 +402,9 @@ namespace AppConfiguration
             return flagValue16;
         }
 
-        public static void SetFlagValue16(bool e)
+        public static void SetFlagValue16(bool value)
         {
-            flagValue16 = e;
+            flagValue16 = value;
         }
 
         /// <summary>
